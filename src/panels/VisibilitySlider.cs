@@ -19,10 +19,10 @@ namespace uk.co.brirodex.pocketuniverse.panels
             {
                 return;
             }
-            bootstrap.Panels.Dimmer.AnimateEnter();
             // Completes all running tweens first, including ones elsewhere, so an earlier fade
             // cannot fight this one.
             DOTween.CompleteAll(true);
+            bootstrap.Panels.Dimmer.AnimateEnter();
             var fadeIn = bootstrap.Panels.SettingsMenuView.SettingsWindowCanvasGroup.DOFade(1, 0.5f).SetUpdate(true);
             fadeIn.Play();
         }
@@ -34,8 +34,8 @@ namespace uk.co.brirodex.pocketuniverse.panels
             {
                 return;
             }
-            bootstrap.Panels.Dimmer.AnimateExit();
             DOTween.CompleteAll(true);
+            bootstrap.Panels.Dimmer.AnimateExit();
             var fadeOut = bootstrap.Panels.SettingsMenuView.SettingsWindowCanvasGroup.DOFade(0, 0.5f).SetUpdate(true);
             fadeOut.Play();
         }

@@ -31,7 +31,7 @@ namespace uk.co.brirodex.pocketuniverse.progress
             RegisterAchievement(new Achievement(AchievementKeys.CreateSol, "There's No Place Like Home", "One star, four gas giants and four planets. Its just like home sweet home.", sprites[9], callback));
         }
         /// <summary>
-        /// Triggers are ignored while the tutorial is active, including the resets in Reset.
+        /// Triggers are ignored while the tutorial is active.
         /// </summary>
         public override void TriggerAchievement(object key, bool complete = true)
         {
@@ -65,14 +65,14 @@ namespace uk.co.brirodex.pocketuniverse.progress
         }
 
         /// <summary>
-        /// Marks every achievement as not complete, but does nothing while the tutorial is active
-        /// because of the check in TriggerAchievement.
+        /// Marks every achievement as not complete, also while the tutorial is active, by going
+        /// past the check in TriggerAchievement.
         /// </summary>
         public void Reset()
         {
             foreach(var achievement in achievements)
             {
-                TriggerAchievement(achievement.Key, false);
+                base.TriggerAchievement(achievement.Key, false);
             }
         }
     }

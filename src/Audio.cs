@@ -1,0 +1,8 @@
+using UnityEngine;
+namespace uk.co.brirodex.pocketuniverse
+{
+    public class Audio : MonoBehaviour
+    {
+        public AudioSource Restart;
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+namespace uk.co.brirodex.pocketuniverse.panels.view
+{
+    public class HeadsUpDisplayView : MonoBehaviour
+    {
+        public NotificationsView NotificationsView;
+    }
+}

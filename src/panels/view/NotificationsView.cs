@@ -1,0 +1,28 @@
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+namespace uk.co.brirodex.pocketuniverse.panels.view
+{
+    public class NotificationsView : MonoBehaviour
+    {
+        public Text TitleText;
+        public Text DescriptionText;
+        public Image Icon;
+
+        /// <summary>
+        /// Shows the notification; with autoHide it hides again after duration seconds of unscaled
+        /// time.
+        /// </summary>
+        public void PostAchievement(string title, string description, bool autoHide, float duration, Sprite sprite)
+        {
+            TitleText.text = title;
+            DescriptionText.text = description;
+            Icon.sprite = sprite;
+            gameObject.SetActive(true);
+            if (autoHide)
+            {
+                DOTween.Sequence().SetUpdate(true).AppendInterval(duration).OnComplete(() => gameObject.SetActive(false)).Play();
+            }
+        }
+    }
+}
