@@ -81,6 +81,7 @@ namespace example
             var size = text.Split('x');
             return type.IsEnum ? Enum.Parse(type, text)
                 : type == typeof(GameObject) ? Find(text)
+                : type.IsSubclassOf(typeof(Component)) ? Find(text).GetComponents<Component>().First(type.IsInstanceOfType)
                 : type == typeof(Texture2D) ? new Texture2D(int.Parse(size[0]), int.Parse(size[1]))
                 : Convert.ChangeType(text, type);
         }

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using UnityEngine;
 namespace uk.co.brirodex.pocketuniverse
@@ -16,7 +15,7 @@ namespace uk.co.brirodex.pocketuniverse
             {
                 File.WriteAllText(Path.Combine(Application.persistentDataPath, "save.json"), JsonUtility.ToJson(Bootstrap.GetInstance().Game.Model));
             }
-            catch (Exception)
+            catch
             {
                 return false;
             }

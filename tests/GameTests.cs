@@ -26,7 +26,7 @@ public class GameTests
     public GameTests()
     {
         PlayerPrefs.DeleteAll();
-        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+        File.Delete(SaveFile);
         game = Scene.Load();
     }
 
@@ -79,6 +79,7 @@ public class GameTests
     public void SaveConfirmsOrShowsTheErrorAndAsksForARatingUntilRated()
     {
         Start(GameState.PauseMenu);
+        game.Game.ClearUniverse();
         Directory.CreateDirectory(SaveFile);
         Click(Pause.SaveButton);
         Answer("Error", Dialog.FirstButton);
@@ -89,6 +90,9 @@ public class GameTests
         Click(Pause.SaveButton);
         Answer("Saved", Dialog.FirstButton);
         Assert.Equal((Upgrade.GooglePlayStoreLink, false), (Application.LastOpenedURL, Dialog.gameObject.activeSelf));
+        Assert.Contains(game.Game.Model.Name, File.ReadAllText(SaveFile));
+        Click(Pause.ExitToMenuButton);
+        Assert.Equal(GameState.MainMenu, State);
     }
 
     [Fact]

@@ -2,9 +2,6 @@ using DG.Tweening;
 using UnityEngine;
 namespace uk.co.brirodex.pocketuniverse.panels
 {
-    /// <summary>
-    /// Dims what lies behind the menus; both fades take 0.5s of unscaled time.
-    /// </summary>
     public class Dimmer : MonoBehaviour
     {
         public CanvasGroup CanvasGroup;

@@ -9,10 +9,6 @@ namespace uk.co.brirodex.pocketuniverse.panels.view
         public Text DescriptionText;
         public Image Icon;
 
-        /// <summary>
-        /// Shows the notification; with autoHide it hides again after duration seconds of unscaled
-        /// time.
-        /// </summary>
         public void PostAchievement(string title, string description, bool autoHide, float duration, Sprite sprite)
         {
             TitleText.text = title;
