@@ -8,7 +8,7 @@ using uk.co.lorririo.components.settingsmanager;
 namespace example
 {
     /// <summary>
-    /// The host's part: loads the scene, then runs one command a line, as the README tells.
+    /// The host's part: loads the scene and runs the README's commands.
     /// </summary>
     public static class Program
     {
@@ -56,8 +56,7 @@ namespace example
                     break;
                 case "call":
                     var method = owner.GetType().GetMethods().First(m => m.Name == words[2] && m.GetParameters().Length == words.Length - 3);
-                    var result = method.Invoke(owner, method.GetParameters().Select(p => Parse(words[p.Position + 3], p.ParameterType)).ToArray());
-                    Console.WriteLine(line + (method.ReturnType == typeof(void) ? "" : ": " + result));
+                    Console.WriteLine(line + ": " + (method.Invoke(owner, method.GetParameters().Select(p => Parse(words[p.Position + 3], p.ParameterType)).ToArray()) ?? "done"));
                     return;
                 case "wait":
                     Wait(float.Parse(words[1]));

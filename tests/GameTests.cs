@@ -147,7 +147,7 @@ public class GameTests
             slider.value = value;
             Click(button);
             Wait(0.02f);
-            Assert.Equal((0.3f, false, GameState.PauseMenu), (slider.value, slider.transform.parent.gameObject.activeSelf, State));
+            Assert.Equal((0.3f, false, true, GameState.PauseMenu), (slider.value, slider.transform.parent.gameObject.activeSelf, Settings.TabbedPanel.Panels[0].gameObject.activeSelf, State));
         }
     }
 
@@ -181,6 +181,7 @@ public class GameTests
     {
         var field = Find("Tutorial/TutorialNewGameView/NameInputField").GetComponent<InputField>();
         var first = field.text;
+        Assert.NotEmpty(first);
         Run("click Tutorial/TutorialNewGameView/RandomizeButton");
         Start(GameState.Play);
         Assert.NotEqual(first, field.text);

@@ -45,6 +45,7 @@ namespace uk.co.brirodex.pocketuniverse.statemachine
             if (state == GameState.Play)
             {
                 bootstrap.Game.Physics.ResumeSavedTimeSpeed();
+                previousStates.Clear();
             }
             else
             {
@@ -53,9 +54,6 @@ namespace uk.co.brirodex.pocketuniverse.statemachine
             if (state == GameState.MainMenu)
             {
                 bootstrap.Game.gameObject.SetActive(false);
-            }
-            if (state == GameState.Play || state == GameState.MainMenu)
-            {
                 previousStates.Clear();
             }
         }
