@@ -52,8 +52,8 @@ namespace uk.co.brirodex.pocketuniverse.panels.view
         /// </summary>
         private void ResizeWindow()
         {
-            float width = (float)screenshot.width / (float)screenshot.height;
-            float scaleWidth =Window.rect.height * width;
+            float aspect = (float)screenshot.width / screenshot.height;
+            float scaleWidth =Window.rect.height * aspect;
             
             Window.offsetMax = new Vector2(scaleWidth * 0.5f, Window.offsetMax.y);
             Window.offsetMin = new Vector2(-scaleWidth * 0.5f, Window.offsetMin.y);
