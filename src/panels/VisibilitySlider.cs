@@ -23,8 +23,7 @@ namespace uk.co.brirodex.pocketuniverse.panels
             // cannot fight this one.
             DOTween.CompleteAll(true);
             bootstrap.Panels.Dimmer.AnimateEnter();
-            var fadeIn = bootstrap.Panels.SettingsMenuView.SettingsWindowCanvasGroup.DOFade(1, 0.5f).SetUpdate(true);
-            fadeIn.Play();
+            bootstrap.Panels.SettingsMenuView.SettingsWindowCanvasGroup.DOFade(1, 0.5f).SetUpdate(true).Play();
         }
         public void OnPointerDown(PointerEventData eventData)
         {
@@ -36,8 +35,7 @@ namespace uk.co.brirodex.pocketuniverse.panels
             }
             DOTween.CompleteAll(true);
             bootstrap.Panels.Dimmer.AnimateExit();
-            var fadeOut = bootstrap.Panels.SettingsMenuView.SettingsWindowCanvasGroup.DOFade(0, 0.5f).SetUpdate(true);
-            fadeOut.Play();
+            bootstrap.Panels.SettingsMenuView.SettingsWindowCanvasGroup.DOFade(0, 0.5f).SetUpdate(true).Play();
         }
 
      }

@@ -22,15 +22,13 @@ namespace uk.co.brirodex.pocketuniverse.panels.view
 
                 // Whatever text is in the field becomes the galaxy name; the field is not checked
                 // for being empty.
-                GameModel model = new GameModel(NameInputField.text);
-                Bootstrap.GetInstance().Game.LoadGame(model);
+                Bootstrap.GetInstance().Game.LoadGame(new GameModel(NameInputField.text));
             });
         }
 
         public void OnRandomizeButtonClick()
         {
-            string name = NameGenerator.GenerateGalaxyName();
-            NameInputField.text = name;
+            NameInputField.text = NameGenerator.GenerateGalaxyName();
         }
     }
 }
