@@ -54,7 +54,7 @@ namespace uk.co.brirodex.pocketuniverse.panels.view
                     var bootstrap = Bootstrap.GetInstance();
                     bootstrap.Game.ClearUniverse();
                     bootstrap.Audio.Restart.Play();
-                     Bootstrap.GetInstance().StateMachine.TransitionToState(GameState.Play);
+                     bootstrap.StateMachine.TransitionToState(GameState.Play);
                     // SetUpdate(true) makes the flash use unscaled time, so it plays even if time
                     // scale is zero.
                     var sequence = DOTween.Sequence().SetUpdate(true);
